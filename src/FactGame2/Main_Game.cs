@@ -382,6 +382,7 @@ namespace FactGame2
             //Play the random song
             MediaPlayer.Play(music[MusicPlayed]);
             MediaPlayer.Volume = OptionsScreen.GET.CurrentMusicVolume;
+            TimeTillSongPlay = 30;
 
             //Start all the ones before the bg
             FactReader ReaderRef = new FactReader();

@@ -8,7 +8,6 @@ using NORTALOR.RENDERING_2D;
 using Microsoft.Xna.Framework.Graphics;
 using NORTALOR.CONTENT;
 using EasyStorage;
-using Categories;
 
 namespace GameStateManagement
 {

@@ -17,7 +17,6 @@ using System.Xml.Serialization;
 using NORTALOR.CONTENT;
 using NORTALOR.OUTPUT;
 using NORTALOR.CONTROLLERS;
-using NORTALOR.Particle3.SRC.Particle3.Core.RenderManagers;
 using NORTALOR.MATH;
 
 namespace GameStateManagement

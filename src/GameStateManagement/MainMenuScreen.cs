@@ -396,7 +396,7 @@ namespace GameStateManagement
             // We have to trigger it before we render, but order the particles before render
             if (PeldezaMath.RandomFloat(100) > 50)
             {
-                if (RightValve.State == ValveState.Opened)
+                if (RightValve.State == ValveState.Open)
                 {
                     g_ParticleEmitters.GET.GreySmoke.Trigger(new Vector2(964, 520));
                 }
@@ -411,7 +411,7 @@ namespace GameStateManagement
                     g_ParticleEmitters.GET.GreySmoke.Trigger(new Vector2(130, 270));
                 }
 
-                if (LeftValve.State == ValveState.Opened)
+                if (LeftValve.State == ValveState.Open)
                 {
                     g_ParticleEmitters.GET.GreySmoke.Trigger(new Vector2(321, 520));
                 }

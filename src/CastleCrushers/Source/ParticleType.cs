@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using ProjectMercury;
 using ProjectMercury.Emitters;
-using ProjectMercury.Modifiers;
 using ProjectMercury.Renderers;
 using NORTALOR.RENDERING_2D;
 using NORTALOR.RENDERING_3D;

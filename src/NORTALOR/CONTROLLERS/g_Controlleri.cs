@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using FactGame2;
 using NORTALOR.OUTPUT;
 using GameStateManagement;
-using NORTALOR.CONSOLE;
 using EasyStorage;
 
 namespace NORTALOR.CONTROLLERS

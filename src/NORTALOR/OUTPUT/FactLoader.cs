@@ -4,12 +4,9 @@ using System.Linq;
 using System.Text;
 using FactGame2;
 using Microsoft.Xna.Framework.GamerServices;
-using NORTALOR.MATHS;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using NORTALOR.INPUT;
 using NORTALOR.CONTENT;
-using NORTALOR.UTIL;
 using NORTALOR.OUTPUT;
 
 namespace NORTALOR.OUTPUT

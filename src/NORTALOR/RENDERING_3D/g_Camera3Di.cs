@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 using NORTALOR.CONTROLLERS;
 using NORTALOR.OUTPUT;
-using NORTALOR.CONSOLE;
-using NORTALOR.GUI;
 using FactGame2;
 using NORTALOR.RENDERING_3D;
 using NORTALOR.CONTENT;
