@@ -17,6 +17,7 @@ namespace NORTALOR.OUTPUT
 
         public static void Write(string message)
         {
+            System.Console.WriteLine(message);
         }
 
         #endregion
