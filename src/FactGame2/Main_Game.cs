@@ -82,6 +82,8 @@ namespace FactGame2
 
         //The xml serializer to store the facts
         private readonly XmlSerializer serializer = new XmlSerializer(typeof(List<Fact>));
+        //The xml serializer to store the settings
+        private readonly XmlSerializer settingsSerializer = new XmlSerializer(typeof(List<GameSettings>));
         //Me putting the facts together to save to disk
         private List<Fact> FactsToSave;
         //Me getting the facts out from the disk
@@ -206,16 +208,26 @@ namespace FactGame2
             GameSettingsToSave.Add(new GameSettings(false));
 
             //Serialize the game data
-            serializer.Serialize(stream, GameSettingsToSave);
+            settingsSerializer.Serialize(stream, GameSettingsToSave);
         }
 
         private void LoadSettingsFromFile(Stream stream)
         {
             //Deserialize the data from the file
-            if (((List<GameSettings>)(serializer.Deserialize(stream))).Count > 0)
+            List<GameSettings> LoadedSettings = (List<GameSettings>)(settingsSerializer.Deserialize(stream));
+            if (LoadedSettings.Count > 0)
             {
-                RetSettings = ((List<GameSettings>)(serializer.Deserialize(stream)))[0];
+                RetSettings = LoadedSettings[0];
             }
+        }
+
+        /// <summary>
+        /// Saves the current settings, when there is a save device
+        /// </summary>
+        public void SaveSettings()
+        {
+            if (sharedSaveDevice.HasValidStorageDevice)
+                saveDevice.Save(NORTALOR.g_Constants.userPreferencesFile, SaveSettingsToFile);
         }
 
         /// <summary>
@@ -458,6 +470,15 @@ namespace FactGame2
 
             //Decrease timer
             TimeTillSongPlay -= (gameTime.ElapsedGameTime.Milliseconds / 1000.0f);
+
+            //Load the settings once, when the save device is first there
+            if (!HasLoadedSettings && sharedSaveDevice.HasValidStorageDevice)
+            {
+                HasLoadedSettings = true;
+
+                if (saveDevice.Load(NORTALOR.g_Constants.userPreferencesFile, LoadSettingsFromFile))
+                    new GameSettings(RetSettings);
+            }
 
             //Uppdate the controller
             NORTALOR.CONTROLLERS.g_Controller.GET.Update(gameTime);

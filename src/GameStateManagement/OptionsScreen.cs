@@ -293,6 +293,7 @@ namespace GameStateManagement
         {
             // Exiting puts the main menu back as the active screen.
             ExitScreen();
+            FactGame2.MainGame.GET.SaveSettings();
             
             ScreenManager.AddScreen(MainMenuScreen.GET);
         }
@@ -314,6 +315,7 @@ namespace GameStateManagement
             if (g_Controller.GET.IsButtonDown(Button.BACK) || g_Controller.GET.IsButtonDown(Button.B))
             {
                 ExitScreen();
+                FactGame2.MainGame.GET.SaveSettings();
 
                 ScreenManager.AddScreen(MainMenuScreen.GET);
             }
