@@ -14,7 +14,16 @@ namespace Microsoft.Xna.Framework
     {
         public TimeSpan ElapsedGameTime { get; internal set; }
         public TimeSpan TotalGameTime { get; internal set; }
-        public TimeSpan ElapsedRealTime { get { return ElapsedGameTime; } }
+        public TimeSpan ElapsedRealTime { get; internal set; }
+
+        public GameTime() { }
+
+        public GameTime(TimeSpan totalRealTime, TimeSpan elapsedRealTime, TimeSpan totalGameTime, TimeSpan elapsedGameTime)
+        {
+            ElapsedRealTime = elapsedRealTime;
+            TotalGameTime = totalGameTime;
+            ElapsedGameTime = elapsedGameTime;
+        }
     }
 
     public class GameServiceContainer : IServiceProvider
@@ -121,6 +130,7 @@ namespace Microsoft.Xna.Framework
             }
 
             gameTime.ElapsedGameTime = FrameTime;
+            gameTime.ElapsedRealTime = FrameTime;
             gameTime.TotalGameTime += FrameTime;
             Terminal.NextFrame(FrameTime);
 
