@@ -132,9 +132,9 @@ namespace GameStateManagement {
                     }
                 }
                 else if (g_Controller.GET.IsMenuInputDown(g_Controller.MenuInput.Left)) {
-                    // Pages back only if the result stays above zero. 12 goes to 3, but 9 stays
-                    // put and never reaches 0.
-                    if (selectedEntry - 9 > 0) {
+                    // Pages back only if the target exists. 12 goes to 3 and 9 to 0, but 5 stays
+                    // put.
+                    if (selectedEntry - 9 >= 0) {
                         selectedEntry -= 9;
                         MainGame.GET.MenuDown.Play(OptionsScreen.GET.CurrentSoundVolume, -0.2f, 0.0f);
 
@@ -208,7 +208,7 @@ namespace GameStateManagement {
                     {
                         TimeHeldDown = 0.0f;
                         OnLeftOrRightSelectEntry(selectedEntry, EasyStorage.g_Player.GET.ControllingPlayer, false);
-                        if (selectedEntry - 9 > 0)
+                        if (selectedEntry - 9 >= 0)
                         {
                             selectedEntry -= 9;
                             MainGame.GET.MenuDown.Play(OptionsScreen.GET.CurrentSoundVolume, -0.2f, 0.0f);
