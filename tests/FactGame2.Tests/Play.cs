@@ -29,6 +29,7 @@ namespace FactGame2.Tests
             SaveFolder = in_SaveFolder ?? Directory.CreateTempSubdirectory().FullName;
             SaveDevice.StorageRoot = SaveFolder;
             NORTALOR.CONTENT.g_ContentLoader.GET.CurrentFont = 11;
+            FactReader.CurrentGameFacts = null;
             Console.SetOut(Output);
             Game = new MainGame();
             Frames(120);
