@@ -53,8 +53,6 @@ namespace Microsoft.Xna.Framework
     {
         public DrawableGameComponent(Game game) : base(game) { }
 
-        public GraphicsDevice GraphicsDevice { get { return Game.GraphicsDevice; } }
-
         protected virtual void LoadContent() { }
         protected virtual void UnloadContent() { }
         public virtual void Draw(GameTime gameTime) { }
