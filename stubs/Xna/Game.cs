@@ -161,13 +161,13 @@ namespace Microsoft.Xna.Framework
 
         protected virtual void Update(GameTime gameTime)
         {
-            foreach (GameComponent component in new List<GameComponent>(Components))
+            foreach (GameComponent component in Components)
                 component.Update(gameTime);
         }
 
         protected virtual void Draw(GameTime gameTime)
         {
-            foreach (GameComponent component in new List<GameComponent>(Components))
+            foreach (GameComponent component in Components)
             {
                 DrawableGameComponent drawable = component as DrawableGameComponent;
                 if (drawable != null)
