@@ -185,6 +185,10 @@ namespace FactGame2
         /// </summary>
         public static void StartSaveManager()
         {
+            // Once started for this game's device, the handlers are not added again.
+            if (saveDevice == GET.sharedSaveDevice)
+                return;
+
             //Start the configuration of the save devices
             GET.sharedSaveDevice.DeviceSelectorCanceled += delegate(object s, SaveDeviceEventArgs e) { e.Response = SaveDeviceEventResponse.Force; };
             // Force makes the device selector come back instead of letting play go on without
@@ -279,8 +283,8 @@ namespace FactGame2
         /// <returns>All the favorites saved</returns>
         public List<Fact> LoadFavorites()
         {
-            // With no device, or no valid one, save setup is run again and an empty list is
-            // returned.
+            // With no device, or no valid one, save setup is started if it was not and an empty
+            // list is returned.
             if (saveDevice != null)
             {
                 if (((SaveDevice)saveDevice).HasValidStorageDevice)

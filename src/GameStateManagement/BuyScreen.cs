@@ -121,7 +121,7 @@ namespace GameStateManagement
                     }
                 }
             }
-            else if (g_Controller.GET.IsButtonDown(Button.B) || g_Controller.GET.IsButtonDown(Button.BACK))
+            else if (!IsExiting && (g_Controller.GET.IsButtonDown(Button.B) || g_Controller.GET.IsButtonDown(Button.BACK)))
             {
                 if (BuyMode)
                 {

@@ -103,10 +103,10 @@ namespace GameStateManagement
         /// </summary>
         public override void Update(GameTime in_GameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
         {
-            if (NORTALOR.CONTROLLERS.g_Controller.GET.IsButtonDown(NORTALOR.CONTROLLERS.Button.BACK) || NORTALOR.CONTROLLERS.g_Controller.GET.IsButtonDown(NORTALOR.CONTROLLERS.Button.B))
+            if (!IsExiting && (NORTALOR.CONTROLLERS.g_Controller.GET.IsButtonDown(NORTALOR.CONTROLLERS.Button.BACK) || NORTALOR.CONTROLLERS.g_Controller.GET.IsButtonDown(NORTALOR.CONTROLLERS.Button.B)))
             {
                 // The screen exits first and then the main menu singleton is pushed back, so the
-                // two screens cross-fade.
+                // two screens cross-fade; once it is leaving, another press adds no second menu.
                 base.ExitScreen();
                 ScreenManager.AddScreen(GameStateManagement.MainMenuScreen.GET, null);
             }

@@ -82,17 +82,17 @@ namespace GameStateManagement
             TypeWriter = g_ContentLoader.GeneralContent.Load<SoundEffect>("TypeWriter");
 
             // A fact list set before this screen loads is kept. Only when there is none is every
-            // fact loaded. CurrentFact is reset to 0 after the speed is worked out from the old
-            // index.
+            // fact loaded. The speed is worked out from the first fact, where CurrentFact is reset
+            // to below.
             if (CurrentGameFacts != null)
             {
-                if (CurrentGameFacts.Count > CurrentFact)
+                if (CurrentGameFacts.Count > 0)
                 {
                     // Typing speed scales with line count: 4 wrapped lines give 1 / (4 * 0.5) =
                     // 0.5 per second, so the fact takes 2 seconds to type out. A fact with zero
                     // wrapped lines divides by zero, and the float result is infinity, so the
                     // whole text shows at once.
-                    TimeForFact = 1f / (CurrentGameFacts[CurrentFact].WrappedLineCount * 0.5f);
+                    TimeForFact = 1f / (CurrentGameFacts[0].WrappedLineCount * 0.5f);
                 }
             }
             else
@@ -131,6 +131,10 @@ namespace GameStateManagement
             // The static list is cleared so the next load of this screen loads every fact, unless
             // a list was set in the meantime.
             CurrentGameFacts = null;
+
+            // LoadContent makes both targets again on the next visit.
+            WarpTarget.Dispose();
+            MainTarget.Dispose();
         }
 
         public override void Update(GameTime in_GameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
@@ -417,8 +421,9 @@ namespace GameStateManagement
         private void RenderSpriteWithShader(Effect in_Effect, Vector2 in_Pos, Texture2D in_Texture2D, Texture2D in_SecondTexture2D, Vector2 offset)
         {
             // Blending is off so the warped scene fully replaces the back buffer. SaveState puts
-            // the device state back for the screens drawn after this.
-            g_Camera2D.SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.SaveState);
+            // the device state back for the screens drawn after this. Immediate draws each sprite
+            // at once, under the effect begun below.
+            g_Camera2D.SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.SaveState);
             in_Effect.Begin();
             in_Effect.CurrentTechnique.Passes[0].Begin();
 
@@ -432,8 +437,8 @@ namespace GameStateManagement
             g_Camera2D.SpriteBatch.End();
 
 
-            in_Effect.End();
             in_Effect.CurrentTechnique.Passes[0].End();
+            in_Effect.End();
         }
 
 

@@ -562,8 +562,9 @@ namespace GameStateManagement
         private void RenderSpriteWithShader(Effect in_Effect, Vector2 in_Pos, Texture2D in_Texture2D, Texture2D in_SecondTexture2D, Vector2 offset)
         {
             // Blending is off so the composed frame replaces the back buffer outright. SaveState
-            // restores the device state afterwards.
-            g_Camera2D.SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.SaveState);
+            // restores the device state afterwards. Immediate draws each sprite at once, under the
+            // effect begun below.
+            g_Camera2D.SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.SaveState);
             in_Effect.Begin();
             in_Effect.CurrentTechnique.Passes[0].Begin();
 
@@ -577,8 +578,8 @@ namespace GameStateManagement
 
             g_Camera2D.SpriteBatch.End();
 
-            in_Effect.End();
             in_Effect.CurrentTechnique.Passes[0].End();
+            in_Effect.End();
         }
         #endregion
         #region Utils

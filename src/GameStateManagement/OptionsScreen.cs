@@ -311,8 +311,9 @@ namespace GameStateManagement
         public override void Update(GameTime in_GameTime, bool otherScreenHasFocus,
                                                            bool coveredByOtherScreen)
         {
-            // A back or B press leaves this screen the same way as choosing Back.
-            if (g_Controller.GET.IsButtonDown(Button.BACK) || g_Controller.GET.IsButtonDown(Button.B))
+            // A back or B press leaves this screen the same way as choosing Back; once it is
+            // leaving, another press adds no second main menu.
+            if (!IsExiting && (g_Controller.GET.IsButtonDown(Button.BACK) || g_Controller.GET.IsButtonDown(Button.B)))
             {
                 ExitScreen();
                 FactGame2.MainGame.GET.SaveSettings();
@@ -457,8 +458,8 @@ namespace GameStateManagement
         void RenderSpriteWithShader(Effect in_Effect, Vector2 in_Pos, Texture2D in_Texture2D, Texture2D in_SecondTexture2D, Vector2 offset)
         {
             // SaveState keeps the device state changed by this shader draw from leaking into later
-            // frames.
-            g_Camera2D.SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.SaveState);
+            // frames. Immediate draws each sprite at once, under the effect begun below.
+            g_Camera2D.SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.SaveState);
 
             in_Effect.Begin();
             in_Effect.CurrentTechnique.Passes[0].Begin();
@@ -471,8 +472,8 @@ namespace GameStateManagement
 
             g_Camera2D.SpriteBatch.End();
 
-            in_Effect.End();
             in_Effect.CurrentTechnique.Passes[0].End();
+            in_Effect.End();
         }
         #endregion
 

@@ -92,11 +92,11 @@ namespace GameStateManagement
         {
             if (!useKeyboardResult)
             {
-                if (CONTROLLERS.g_Controller.GET.IsButtonDown(CONTROLLERS.Button.BACK) ||
-                    CONTROLLERS.g_Controller.GET.IsButtonDown(CONTROLLERS.Button.B))
+                if (!IsExiting && (CONTROLLERS.g_Controller.GET.IsButtonDown(CONTROLLERS.Button.BACK) ||
+                    CONTROLLERS.g_Controller.GET.IsButtonDown(CONTROLLERS.Button.B)))
                 {
                     // B with text entered clears the search and stays on this screen. BACK, or B
-                    // with nothing typed, returns to the main menu.
+                    // with nothing typed, returns to the main menu, once.
                     if (CONTROLLERS.g_Controller.GET.IsButtonDown(CONTROLLERS.Button.B) && KeyboardResultString != null)
                     {
                         DidSearchFail = false;

@@ -83,8 +83,8 @@ namespace GameStateManagement
         /// </summary>
         public override void Initialize()
         {
+            // The base Initialize calls LoadContent once the graphics device is there.
             base.Initialize();
-            LoadContent();
             // Set only after LoadContent, so screens loaded there are not loaded again by
             // AddScreen.
             isInitialized = true;

@@ -84,6 +84,7 @@ namespace NORTALOR
         /// </summary>
         public void PlayMusic(string cue)
         {
+            StopMusic();
             musicCue = soundBank.GetCue(cue);
             ChangeMusicVolume(CurrentMusicVolume);
             ChangeMusicPitch(50);

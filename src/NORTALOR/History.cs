@@ -37,11 +37,11 @@ namespace NORTALOR
         {
             T returnObj = this[0];
 
-            for (int i = 0; i < Size - 1; i++)
+            for (int i = 0; i < Count - 1; i++)
             {
                 this[i] = this[i + 1];
             }
-            this[Size - 1] = default(T);
+            this[Count - 1] = default(T);
 
             return returnObj;
         }

@@ -45,7 +45,7 @@ namespace NORTALOR
         [XmlIgnore]
         public const string StreamName = "Settings25.xml";
         [XmlIgnore]
-        public const string FileLocation = "E:\\Desktop\\Fact Game\\bin\\x86\\Debug\\Logs";
+        public const string FileLocation = "Logs";
 
         #region Camera
 
@@ -111,8 +111,8 @@ namespace NORTALOR
         /// <param name="file">xml file to load</param>
         public static void Load(string file)
         {
-            // Every file is resolved against the fixed FileLocation folder; the folder must
-            // already exist or File.Open throws.
+            // Every file is resolved against the FileLocation folder, under the folder the game
+            // runs in; Save makes it when it is missing.
             String path = Path.Combine(FileLocation, file);
 
             // The first open only checks that the file can be read; when it can't, the current
@@ -154,6 +154,7 @@ namespace NORTALOR
         public static void Save(string file)
         {
             String path = Path.Combine(FileLocation, file);
+            Directory.CreateDirectory(FileLocation);
 
             // FileMode.Create truncates an existing file, so a failed Serialize leaves a partial
             // file behind.

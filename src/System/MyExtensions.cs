@@ -178,10 +178,9 @@ namespace System
         /// <returns>Newly centered Rectangle.</returns>
         public static Rectangle CenterRectangle(this Rectangle r, int x, int y)
         {
-            // This subtracts r.Center, which includes r.X and r.Y, from the given point. For
-            // example, a 100x50 rectangle at the origin with (400, 300) gives a top-left of (350,
-            // 275).
-            return new Rectangle(x - r.Center.X, y - r.Center.Y, r.Width, r.Height);
+            // This subtracts half the size from the given point, wherever r was. For example, a
+            // 100x50 rectangle with (400, 300) gives a top-left of (350, 275).
+            return new Rectangle(x - r.Width / 2, y - r.Height / 2, r.Width, r.Height);
         }
 
         /// <summary>
@@ -449,11 +448,10 @@ namespace System
         public static BoundingSphere BuildBoundingSphere(this Model model)
         {
             //Build a new bounding sphere.
-            BoundingSphere buildSphere = new BoundingSphere(Vector3.Zero, 0);
+            BoundingSphere buildSphere = model.Meshes.Count > 0 ? model.Meshes[0].BoundingSphere : new BoundingSphere(Vector3.Zero, 0);
 
-            // The merge starts from a zero-radius sphere at the origin, so the result always
-            // encloses the origin as well as every mesh. A model with no meshes returns that empty
-            // sphere.
+            // The merge starts from the first mesh's sphere, so the result encloses every mesh and
+            // nothing more. A model with no meshes returns an empty sphere at the origin.
             foreach (ModelMesh mesh in model.Meshes)
             {
                 buildSphere = BoundingSphere.CreateMerged(buildSphere, mesh.BoundingSphere);

@@ -53,6 +53,16 @@ namespace Microsoft.Xna.Framework
     {
         public DrawableGameComponent(Game game) : base(game) { }
 
+        /// <summary>
+        /// Loads the content once the graphics device is there.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
+            if (Game.GraphicsDevice != null)
+                LoadContent();
+        }
+
         protected virtual void LoadContent() { }
         protected virtual void UnloadContent() { }
         public virtual void Draw(GameTime gameTime) { }

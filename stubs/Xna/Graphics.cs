@@ -16,7 +16,7 @@ namespace Microsoft.Xna.Framework.Graphics
     public enum SurfaceFormat { Color }
     public enum TextureUsage { None }
     public enum SpriteBlendMode { None, AlphaBlend, Additive }
-    public enum SpriteSortMode { Deferred }
+    public enum SpriteSortMode { Deferred, Immediate }
     public enum SaveStateMode { None, SaveState }
     public enum SpriteEffects { None }
 
@@ -128,6 +128,8 @@ namespace Microsoft.Xna.Framework.Graphics
         }
 
         public Texture2D GetTexture() { return texture; }
+
+        public void Dispose() { }
     }
 
     /// <summary>

@@ -90,6 +90,8 @@ namespace FactGame2.Tests
                 play.Press("DPadDown", "DPadDown", "A");
                 CatergoryChooser chooser = Assert.IsType<CatergoryChooser>(play.Top);
                 Assert.Equal(27, chooser.menuEntries.Count);
+                play.PressTwiceWhileLeaving("B");
+                play.Press("A");
 
                 play.Press("A", "");
                 Assert.IsType<FactReader>(play.Top);
@@ -112,8 +114,7 @@ namespace FactGame2.Tests
             {
                 play.Press("DPadUp", "DPadUp", "DPadUp", "DPadUp", "A");
                 Assert.IsType<SearchScreen>(play.Top);
-                play.Press("Back");
-                Assert.IsType<MainMenuScreen>(play.Top);
+                play.PressTwiceWhileLeaving("Back");
 
                 play.Press("A", "A");
                 Assert.True(Guide.IsVisible);
@@ -150,6 +151,8 @@ namespace FactGame2.Tests
                 play.Press("A", "B", "DPadDown", "DPadDown", "DPadDown", "DPadDown", "A");
                 Assert.Equal(new[] { "Font 13", "Background 8", "Music Volume 55%", "Sound Effect Volume 100%", "Animate Text : Off" },
                              OptionsScreen.GET.menuEntries.Take(5).Select(entry => entry.text));
+
+                play.PressTwiceWhileLeaving("B");
             }
         }
 
@@ -189,8 +192,7 @@ namespace FactGame2.Tests
                 play.Press("A");
                 Assert.Contains("Guide: marketplace for player One", play.Output.ToString());
 
-                play.Press("B");
-                Assert.IsType<MainMenuScreen>(play.Top);
+                play.PressTwiceWhileLeaving("B");
 
                 play.Press("A");
                 Assert.IsType<BuyScreen>(play.Top);

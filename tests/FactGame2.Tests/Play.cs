@@ -5,6 +5,8 @@ using EasyStorage;
 using GameStateManagement;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using NORTALOR.CONTROLLERS;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -52,6 +54,36 @@ namespace FactGame2.Tests
                 Terminal.Enter(line);
                 Frames(180);
             }
+        }
+
+        /// <summary>
+        /// Enters one button's line and runs frame by frame until the pad holds it; gives that
+        /// frame's pad state.
+        /// </summary>
+        public GamePadState Hold(string in_Line)
+        {
+            Buttons button = Enum.Parse<Buttons>(in_Line, true);
+            Terminal.Enter(in_Line);
+            for (int i = 0; i < 200 && !g_Controller.GET.GamePadStates[0].IsButtonDown(button); i++)
+                Frames(1);
+            Assert.True(g_Controller.GET.GamePadStates[0].IsButtonDown(button));
+            return g_Controller.GET.GamePadStates[0];
+        }
+
+        /// <summary>
+        /// Presses the button on the screen on top, then again while it is still leaving; the main
+        /// menu comes back once.
+        /// </summary>
+        public void PressTwiceWhileLeaving(string in_Line)
+        {
+            GameScreen screen = Top;
+            GamePadState pressed = Hold(in_Line);
+            Frames(1);
+            g_Controller.GET.GamePadStates.push(pressed);
+            screen.Update(new GameTime(), false, false);
+            Frames(120);
+            Assert.IsType<MainMenuScreen>(Top);
+            Assert.Single(Game.ScreenManager.GetScreens().OfType<MainMenuScreen>());
         }
 
         public GameScreen Top { get { return Game.ScreenManager.GetScreens().Last(); } }

@@ -126,32 +126,35 @@ namespace FactGame2.Tests
             }
         }
 
-        private static GamePadState PressA(Play in_Play)
-        {
-            Terminal.Enter("A");
-            for (int i = 0; i < 10 && g_Controller.GET.GamePadStates[0].Buttons.A != ButtonState.Pressed; i++)
-                in_Play.Frames(1);
-            Assert.Equal(ButtonState.Pressed, g_Controller.GET.GamePadStates[0].Buttons.A);
-            return g_Controller.GET.GamePadStates[0];
-        }
-
-        [Fact]
-        public void Controller_PressHoldAndReleaseEachShowOnTheirOwnFrame()
+        [Theory]
+        [InlineData("A", Button.A)]
+        [InlineData("DPadUp", Button.DUP)]
+        public void Controller_PressHoldAndReleaseEachShowOnTheirOwnFrame(string in_Line, Button in_Button)
         {
             using (Play play = new Play())
             {
                 g_Controller pad = g_Controller.GET;
-                GamePadState pressed = PressA(play);
-                Assert.Equal((true, false, false), (pad.IsButtonDown(Button.A), pad.IsButtonHeld(Button.A), pad.IsButtonReleased(Button.A)));
+                GamePadState pressed = play.Hold(in_Line);
+                Assert.Equal((true, false, false), (pad.IsButtonDown(in_Button), pad.IsButtonHeld(in_Button), pad.IsButtonReleased(in_Button)));
 
                 pad.GamePadStates.push(pressed);
-                Assert.Equal((false, true, false), (pad.IsButtonDown(Button.A), pad.IsButtonHeld(Button.A), pad.IsButtonReleased(Button.A)));
+                Assert.Equal((false, true, false), (pad.IsButtonDown(in_Button), pad.IsButtonHeld(in_Button), pad.IsButtonReleased(in_Button)));
 
                 play.Frames(1);
-                Assert.Equal((false, false, true), (pad.IsButtonDown(Button.A), pad.IsButtonHeld(Button.A), pad.IsButtonReleased(Button.A)));
+                Assert.Equal((false, false, true), (pad.IsButtonDown(in_Button), pad.IsButtonHeld(in_Button), pad.IsButtonReleased(in_Button)));
 
                 play.Frames(1);
-                Assert.Equal((false, false, false), (pad.IsButtonDown(Button.A), pad.IsButtonHeld(Button.A), pad.IsButtonReleased(Button.A)));
+                Assert.Equal((false, false, false), (pad.IsButtonDown(in_Button), pad.IsButtonHeld(in_Button), pad.IsButtonReleased(in_Button)));
+            }
+        }
+
+        [Fact]
+        public void Controller_ReverseYAveragesTheLastTwoFrames()
+        {
+            using (Play play = new Play())
+            {
+                g_Controller.GET.GamePadStates.push(play.Hold("LeftThumbstickUp"));
+                Assert.Equal(-1f, g_Controller.GET.LeftThumbStickReverseY().Y);
             }
         }
 
@@ -160,7 +163,7 @@ namespace FactGame2.Tests
         {
             using (Play play = new Play())
             {
-                g_Controller.GET.GamePadStates.push(PressA(play));
+                g_Controller.GET.GamePadStates.push(play.Hold("A"));
                 g_Controller.GET.GamePadStates.push(GamePad.GetState(PlayerIndex.Two));
                 Assert.False(g_Controller.GET.IsButtonReleased(Button.A));
             }
@@ -216,6 +219,72 @@ namespace FactGame2.Tests
 
             Assert.Equal(4, history.Pop());
             Assert.Equal(new[] { 3, 2, 0 }, history);
+
+            History<int> shortHistory = new History<int>(3);
+            shortHistory.push(5);
+            Assert.Equal(5, shortHistory.Pop());
+            Assert.Equal(new[] { 0 }, shortHistory);
+        }
+
+        [Fact]
+        public void TweenTowardsByte_StopsAtTheTargetWithoutWrapping()
+        {
+            byte value = 3;
+            PeldezaMath.TweenTowardsByte(ref value, 0, 5);
+            Assert.Equal(0, value);
+            value = 250;
+            PeldezaMath.TweenTowardsByte(ref value, 255, 10);
+            Assert.Equal(255, value);
+        }
+
+        [Fact]
+        public void CenterRectangle_CentresOnThePointWhereverTheRectangleWas()
+        {
+            Assert.Equal((350, 275, 100, 50), ToTuple(new Rectangle(10, 20, 100, 50).CenterRectangle(400, 300)));
+        }
+
+        private static (int, int, int, int) ToTuple(Rectangle in_Rectangle)
+        {
+            return (in_Rectangle.X, in_Rectangle.Y, in_Rectangle.Width, in_Rectangle.Height);
+        }
+
+        [Fact]
+        public void Constants_SaveAndLoadInTheGamesOwnFolder()
+        {
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                g_Constants.GET.CameraFOV = 60;
+                g_Constants.Save(g_Constants.StreamName);
+                g_Constants.GET.CameraFOV = 45;
+                g_Constants.Load(g_Constants.StreamName);
+                Assert.Equal(60, g_Constants.GET.CameraFOV);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+            }
+        }
+
+        private sealed class CountingScreen : GameScreen
+        {
+            public int Loads;
+
+            public override void LoadContent() { Loads++; }
+        }
+
+        [Fact]
+        public void ScreenManager_LoadsAScreenAddedBeforeStartUpOnce()
+        {
+            using (Play play = new Play())
+            {
+                g_ScreenManager manager = new g_ScreenManager(play.Game);
+                CountingScreen screen = new CountingScreen();
+                manager.AddScreen(screen);
+                manager.Initialize();
+                Assert.Equal(1, screen.Loads);
+            }
         }
 
         [Fact]

@@ -274,55 +274,55 @@ namespace NORTALOR.CONTROLLERS
         
         public Vector2 LeftThumbStickReverseY()
         {
-            return new Vector2(GamePadStates[1].ThumbSticks.Left.X + GamePadStates[0].ThumbSticks.Left.X / 2.0f,
-                   -GamePadStates[1].ThumbSticks.Left.Y + -GamePadStates[0].ThumbSticks.Left.Y / 2.0f);
+            return new Vector2((GamePadStates[1].ThumbSticks.Left.X + GamePadStates[0].ThumbSticks.Left.X) / 2.0f,
+                   (-GamePadStates[1].ThumbSticks.Left.Y + -GamePadStates[0].ThumbSticks.Left.Y) / 2.0f);
 
         }
         public Vector2 RightThumbStickReverseY()
         {
-            return new Vector2(GamePadStates[1].ThumbSticks.Right.X + GamePadStates[0].ThumbSticks.Right.X / 2.0f,
-                               -GamePadStates[1].ThumbSticks.Right.Y + -GamePadStates[0].ThumbSticks.Right.Y / 2.0f);
+            return new Vector2((GamePadStates[1].ThumbSticks.Right.X + GamePadStates[0].ThumbSticks.Right.X) / 2.0f,
+                               (-GamePadStates[1].ThumbSticks.Right.Y + -GamePadStates[0].ThumbSticks.Right.Y) / 2.0f);
         }
 
         public Vector2 LeftThumbStickReverseY(float in_Multiplyer)
         {
-            Vector2 thumbStick = new Vector2(GamePadStates[1].ThumbSticks.Left.X + GamePadStates[0].ThumbSticks.Left.X / 2.0f,
-                   -GamePadStates[1].ThumbSticks.Left.Y + -GamePadStates[0].ThumbSticks.Left.Y / 2.0f);
+            Vector2 thumbStick = new Vector2((GamePadStates[1].ThumbSticks.Left.X + GamePadStates[0].ThumbSticks.Left.X) / 2.0f,
+                   (-GamePadStates[1].ThumbSticks.Left.Y + -GamePadStates[0].ThumbSticks.Left.Y) / 2.0f);
 
             // Scaling is applied after the axes are combined, so both axes share the same factor.
             return in_Multiplyer * thumbStick;
         }
         public Vector2 RightThumbStickReverseY(float in_Multiplyer)
         {
-            Vector2 thumbStick = new Vector2(GamePadStates[1].ThumbSticks.Right.X + GamePadStates[0].ThumbSticks.Right.X / 2.0f,
-                               -GamePadStates[1].ThumbSticks.Right.Y + -GamePadStates[0].ThumbSticks.Right.Y / 2.0f);
+            Vector2 thumbStick = new Vector2((GamePadStates[1].ThumbSticks.Right.X + GamePadStates[0].ThumbSticks.Right.X) / 2.0f,
+                               (-GamePadStates[1].ThumbSticks.Right.Y + -GamePadStates[0].ThumbSticks.Right.Y) / 2.0f);
 
             return in_Multiplyer * thumbStick;
         }
 
         public Vector2 LeftThumbStickReverseX()
         {
-            return new Vector2(-GamePadStates[1].ThumbSticks.Left.X + -GamePadStates[0].ThumbSticks.Left.X / 2.0f,
-                   GamePadStates[1].ThumbSticks.Left.Y + GamePadStates[0].ThumbSticks.Left.Y / 2.0f);
+            return new Vector2((-GamePadStates[1].ThumbSticks.Left.X + -GamePadStates[0].ThumbSticks.Left.X) / 2.0f,
+                   (GamePadStates[1].ThumbSticks.Left.Y + GamePadStates[0].ThumbSticks.Left.Y) / 2.0f);
 
         }
         public Vector2 RightThumbStickReverseX()
         {
-            return new Vector2(-GamePadStates[1].ThumbSticks.Right.X + -GamePadStates[0].ThumbSticks.Right.X / 2.0f,
-                               GamePadStates[1].ThumbSticks.Right.Y + GamePadStates[0].ThumbSticks.Right.Y / 2.0f);
+            return new Vector2((-GamePadStates[1].ThumbSticks.Right.X + -GamePadStates[0].ThumbSticks.Right.X) / 2.0f,
+                               (GamePadStates[1].ThumbSticks.Right.Y + GamePadStates[0].ThumbSticks.Right.Y) / 2.0f);
         }
 
         public Vector2 LeftThumbStickReverseX(float in_Multiplyer)
         {
-            Vector2 thumbStick = new Vector2(-GamePadStates[1].ThumbSticks.Left.X + -GamePadStates[0].ThumbSticks.Left.X / 2.0f,
-                   GamePadStates[1].ThumbSticks.Left.Y + GamePadStates[0].ThumbSticks.Left.Y / 2.0f);
+            Vector2 thumbStick = new Vector2((-GamePadStates[1].ThumbSticks.Left.X + -GamePadStates[0].ThumbSticks.Left.X) / 2.0f,
+                   (GamePadStates[1].ThumbSticks.Left.Y + GamePadStates[0].ThumbSticks.Left.Y) / 2.0f);
 
             return in_Multiplyer * thumbStick;
         }
         public Vector2 RightThumbStickReverseX(float in_Multiplyer)
         {
-            Vector2 thumbStick = new Vector2(-GamePadStates[1].ThumbSticks.Right.X + -GamePadStates[0].ThumbSticks.Right.X / 2.0f,
-                               GamePadStates[1].ThumbSticks.Right.Y + GamePadStates[0].ThumbSticks.Right.Y / 2.0f);
+            Vector2 thumbStick = new Vector2((-GamePadStates[1].ThumbSticks.Right.X + -GamePadStates[0].ThumbSticks.Right.X) / 2.0f,
+                               (GamePadStates[1].ThumbSticks.Right.Y + GamePadStates[0].ThumbSticks.Right.Y) / 2.0f);
 
             return in_Multiplyer * thumbStick;
         }
@@ -376,19 +376,19 @@ namespace NORTALOR.CONTROLLERS
                         return true;
                     return false;
                 case Button.DUP:
-                    if ((GamePadStates[0].DPad.Up == ButtonState.Released) && (GamePadStates[1].DPad.Up == ButtonState.Pressed))
+                    if ((GamePadStates[1].DPad.Up == ButtonState.Released) && (GamePadStates[0].DPad.Up == ButtonState.Pressed))
                         return true;
                     return false;
                 case Button.DLEFT:
-                    if ((GamePadStates[0].DPad.Left == ButtonState.Released) && (GamePadStates[1].DPad.Left == ButtonState.Pressed))
+                    if ((GamePadStates[1].DPad.Left == ButtonState.Released) && (GamePadStates[0].DPad.Left == ButtonState.Pressed))
                         return true;
                     return false;
                 case Button.DDOWN:
-                    if ((GamePadStates[0].DPad.Down == ButtonState.Released) && (GamePadStates[1].DPad.Down == ButtonState.Pressed))
+                    if ((GamePadStates[1].DPad.Down == ButtonState.Released) && (GamePadStates[0].DPad.Down == ButtonState.Pressed))
                         return true;
                     return false;
                 case Button.DRIGHT:
-                    if ((GamePadStates[0].DPad.Right == ButtonState.Released) && (GamePadStates[1].DPad.Right == ButtonState.Pressed))
+                    if ((GamePadStates[1].DPad.Right == ButtonState.Released) && (GamePadStates[0].DPad.Right == ButtonState.Pressed))
                         return true;
                     return false;
                 case Button.START:

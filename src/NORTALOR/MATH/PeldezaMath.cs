@@ -663,14 +663,14 @@ namespace NORTALOR.MATH
         {
             if (in_FromValue > in_TargetValue)
             {
-                // Byte compound assignment converts the result back to byte, so the arithmetic
-                // here is done on 0 to 255 values.
-                in_FromValue -= in_Amount;
+                // The step is taken on ints and clamped to the target before it goes back to a
+                // byte, so it cannot wrap past 0 or 255.
+                in_FromValue = (byte)Math.Max(in_FromValue - in_Amount, in_TargetValue);
                 if (in_FromValue < in_TargetValue) in_FromValue = in_TargetValue;
             }
             else if (in_FromValue < in_TargetValue)
             {
-                in_FromValue += in_Amount;
+                in_FromValue = (byte)Math.Min(in_FromValue + in_Amount, in_TargetValue);
                 if (in_FromValue > in_TargetValue) in_FromValue = in_TargetValue;
             }
         }

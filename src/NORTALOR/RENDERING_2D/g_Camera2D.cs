@@ -382,10 +382,8 @@ namespace NORTALOR.RENDERING_2D
         // Lines based on camera position
         public static void CamRenderLine(Vector2 start, Vector2 end, Color color)
         {
-            // Only the two end points are drawn, so boxes and circles built on this show as corner
-            // or vertex dots.
-            RenderPixel(start, color);
-            RenderPixel(end, color);
+            // Every pixel between the two end points is drawn, rounded to the nearest one.
+            RenderLineAccurate(start, end, color);
         }
 
         // Lines based on position on screen
