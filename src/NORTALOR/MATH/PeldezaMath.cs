@@ -663,14 +663,14 @@ namespace NORTALOR.MATH
         {
             if (in_FromValue > in_TargetValue)
             {
-                // The step is taken on ints and clamped to the target before it goes back to a
-                // byte, so it cannot wrap past 0 or 255.
-                in_FromValue = (byte)Math.Max(in_FromValue - in_Amount, in_TargetValue);
+                // The step is taken on ints and kept within 0 to 255 before it goes back to a
+                // byte, so it cannot wrap; the check below then stops it at the target.
+                in_FromValue = (byte)Math.Max(in_FromValue - in_Amount, 0);
                 if (in_FromValue < in_TargetValue) in_FromValue = in_TargetValue;
             }
             else if (in_FromValue < in_TargetValue)
             {
-                in_FromValue = (byte)Math.Min(in_FromValue + in_Amount, in_TargetValue);
+                in_FromValue = (byte)Math.Min(in_FromValue + in_Amount, 255);
                 if (in_FromValue > in_TargetValue) in_FromValue = in_TargetValue;
             }
         }
