@@ -18,8 +18,7 @@ namespace GameStateManagement {
     public abstract class MenuScreen : GameScreen {
         #region Fields
         /// <summary>
-        /// Seconds between repeated steps while a direction is held. The up sounds also pass this
-        /// value as their pitch.
+        /// Seconds between repeated steps while a direction is held.
         /// </summary>
         private const float ButtonHoldTime = 0.2f;
         public List<MenuEntry> menuEntries = new List<MenuEntry>();
@@ -104,7 +103,7 @@ namespace GameStateManagement {
                     // the first entry wraps to the last.
                     do {
                         selectedEntry--;
-                        MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, ButtonHoldTime, 0.0f);
+                        MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, 0.2f, 0.0f);
                         if (selectedEntry < 0)
                             selectedEntry = menuEntries.Count - 1;
                     } while (String.IsNullOrEmpty(menuEntries[selectedEntry].text));
@@ -125,7 +124,7 @@ namespace GameStateManagement {
                     if (selectedEntry + 9 < menuEntries.Count)
                     {
                         selectedEntry += 9;
-                        MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, ButtonHoldTime, 0.0f);
+                        MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, 0.2f, 0.0f);
 
                         if (selectedEntry >= menuEntries.Count)
                             selectedEntry = 0;
@@ -155,7 +154,7 @@ namespace GameStateManagement {
                         if (TimeHeldUp > ButtonHoldTime) {
                             TimeHeldUp = 0.0f;
                             selectedEntry--;
-                            MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, ButtonHoldTime, 0.0f);
+                            MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, 0.2f, 0.0f);
                             if (selectedEntry < 0)
                                 selectedEntry++;
                         }
@@ -193,7 +192,7 @@ namespace GameStateManagement {
                         if (selectedEntry + 9 < menuEntries.Count)
                         {
                             selectedEntry += 9;
-                            MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, ButtonHoldTime, 0.0f);
+                            MainGame.GET.MenuUp.Play(OptionsScreen.GET.CurrentSoundVolume, 0.2f, 0.0f);
 
                             if (selectedEntry >= menuEntries.Count)
                                 selectedEntry--;
@@ -237,7 +236,7 @@ namespace GameStateManagement {
             if (g_Controller.GET.IsMenuInputDown(g_Controller.MenuInput.Right))
             {
                 OnLeftOrRightSelectEntry(selectedEntry, playerIndex, true);
-                MainGame.GET.MenuButtonPressed.Play(OptionsScreen.GET.CurrentSoundVolume, ButtonHoldTime, 0.0f);
+                MainGame.GET.MenuButtonPressed.Play(OptionsScreen.GET.CurrentSoundVolume, 0.2f, 0.0f);
             }
 
             // Cancel is only checked when left is not pressed in the same frame.

@@ -20,17 +20,17 @@ namespace GameStateManagement
             IsPopup = true;
 
             // Create our menu entries.
-            MenuEntry howToPlayMenuEntry = new MenuEntry("Quit to Windows");
+            MenuEntry quitToWindowsMenuEntry = new MenuEntry("Quit to Windows");
             MenuEntry resumeGameMenuEntry = new MenuEntry("Resume Game");
             MenuEntry quitGameMenuEntry = new MenuEntry("Quit Game");
 
             // "Quit to Windows" exits the process straight away with no confirmation. "Quit Game"
             // asks first.
-            howToPlayMenuEntry.Selected += OnQuitGame;
+            quitToWindowsMenuEntry.Selected += OnQuitGame;
             resumeGameMenuEntry.Selected += OnCancel;
             quitGameMenuEntry.Selected += QuitGameMenuEntrySelected;
 
-            MenuEntries.Add(howToPlayMenuEntry);
+            MenuEntries.Add(quitToWindowsMenuEntry);
             MenuEntries.Add(resumeGameMenuEntry);
             MenuEntries.Add(quitGameMenuEntry);
         }

@@ -34,10 +34,10 @@ namespace GameStateManagement
         public float PercentOpen;
         public float PercentClosed;
 
-        public ValveObj(Vector2 in_Vector2, bool in_Backward)
+        public ValveObj(Vector2 in_Position, bool in_Backward)
         {
             // Random start angle in radians between 0 and 2π, so valves do not all start aligned.
-            Rotation = PeldezaMath.RandomFloat(0f, 6.2831855f);
+            Rotation = PeldezaMath.RandomFloat(0f, MathHelper.TwoPi);
             RotationVelocity = 0;
 
             // Zero makes the first Update start Opening at once.
@@ -47,7 +47,7 @@ namespace GameStateManagement
 
             State = ValveState.Closed;
 
-            Position = in_Vector2;
+            Position = in_Position;
 
             IsBackward = in_Backward;
         }
