@@ -43,13 +43,12 @@ namespace GameStateManagement
             Entries = new List<MenuEntry>();
 
             //Create all the entries in the list
-            for (int i = 0; i < 27; i++)
+            for (int i = 0; i < (int)FactGame2.FactCatergory.MaxTypes; i++)
             {
-                // Each entry's text is the name of FactCatergory value i, and All parses that text
-                // back into the enum. The loop covers values 0 to 26, so this count must match the
-                // enum.
+                // Each entry's text is the name of FactCatergory value i, and CategoryEntrySelected
+                // parses that text back into the enum.
                 Entries.Add(new MenuEntry(((FactGame2.FactCatergory)i).ToString()));
-                Entries[Entries.Count - 1].Selected += All;
+                Entries[Entries.Count - 1].Selected += CategoryEntrySelected;
                 MenuEntries.Add(Entries[Entries.Count - 1]);
             }
 
@@ -70,7 +69,7 @@ namespace GameStateManagement
         /// <summary>
         /// Event handler for when a catergory menu entry is selected.
         /// </summary>
-        private void All(object sender, PlayerIndexEventArgs e)
+        private void CategoryEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             // This works only while the entry text is exactly an enum name, as set up in the
             // constructor.
@@ -131,19 +130,19 @@ namespace GameStateManagement
             //Start pos of the menu
             Vector2 pos = new Vector2(250, 100);
 
-            // Squaring eases the slide. At a TransitionPosition of 0.5, res is 0.25, so the menu
-            // sits 64 px left while coming on, or 128 px right while going off.
-            float res = (float)Math.Pow((double)TransitionPosition, 2f);
+            // Squaring eases the slide. At a TransitionPosition of 0.5, transitionOffset is 0.25, so
+            // the menu sits 64 px left while coming on, or 128 px right while going off.
+            float transitionOffset = (float)Math.Pow(TransitionPosition, 2f);
 
             // The menu comes on from the left and leaves to the right, travelling twice as far on
             // the way out.
             if (ScreenState == ScreenState.TransitionOn)
             {
-                pos.X -= res * 256f;
+                pos.X -= transitionOffset * 256f;
             }
             else
             {
-                pos.X += res * 512f;
+                pos.X += transitionOffset * 512f;
             }
 
             NORTALOR.RENDERING_2D.g_Camera2D.SpriteBatch.Begin();
@@ -152,7 +151,7 @@ namespace GameStateManagement
             for (int i = 0; i < menuEntries.Count; i++)
             {
                 //Get the menu entry
-                MenuEntry entry = (MenuEntry)menuEntries[i];
+                MenuEntry entry = menuEntries[i];
 
                 //Check whether the menu is active
                 bool isSelected = IsActive && i == selectedEntry;

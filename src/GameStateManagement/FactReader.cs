@@ -33,7 +33,7 @@ namespace GameStateManagement
         Texture2D StarUnSelected;
         Texture2D StarSignpost;
         Texture2D MainCanvas;
-        Texture2D MainCanvas2;
+        Texture2D SendToFriendCanvas;
         Texture2D FactNumberBackdrop;
         Texture2D BackButton;
         Texture2D ForwardButton;
@@ -75,7 +75,7 @@ namespace GameStateManagement
             StarUnSelected = g_ContentLoader.GeneralContent.Load<Texture2D>("AllFactScreen/StarUnSelected");
             StarSignpost = g_ContentLoader.GeneralContent.Load<Texture2D>("AllFactScreen/StarSignpost");
             MainCanvas = g_ContentLoader.GeneralContent.Load<Texture2D>("AllFactScreen/MainCanvas");
-            MainCanvas2 = g_ContentLoader.GeneralContent.Load<Texture2D>("SendToFriend");
+            SendToFriendCanvas = g_ContentLoader.GeneralContent.Load<Texture2D>("SendToFriend");
             FactNumberBackdrop = g_ContentLoader.GeneralContent.Load<Texture2D>("AllFactScreen/FactNumberBackdrop");
             BackButton = g_ContentLoader.GeneralContent.Load<Texture2D>("AllFactScreen/BackButton");
             ForwardButton = g_ContentLoader.GeneralContent.Load<Texture2D>("AllFactScreen/ForwardButton");
@@ -314,7 +314,7 @@ namespace GameStateManagement
             g_Camera2D.RenderSprite(OptionsScreen.GET.Backgrounds[OptionsScreen.GET.CurrentBackground], Vector2.Zero);
 
             g_Camera2D.RenderSprite(MainCanvas, Vector2.Zero);
-            g_Camera2D.RenderSprite(MainCanvas2, Vector2.Zero);
+            g_Camera2D.RenderSprite(SendToFriendCanvas, Vector2.Zero);
 
             g_Camera2D.RenderSprite(StarSignpost, new Vector2(-310, 222), 0.6f, 0, Color.White);
             g_Camera2D.RenderSprite(StarUnSelected, new Vector2(-310, 210), 1.0f, 0, Color.White);
@@ -470,7 +470,7 @@ namespace GameStateManagement
 
             for (int i = 0; i < Lines.Count; i++)
             {
-                bool IsLessThan20 = false;
+                bool ForceLowerCase = false;
                 // With fonts 6 and 7 only the first line gets the capitalised first letter. Later
                 // lines are forced to lower case instead.
                 if (i > 0)
@@ -478,7 +478,7 @@ namespace GameStateManagement
                     if (g_ContentLoader.GET.CurrentFont == 6 || g_ContentLoader.GET.CurrentFont == 7)
                     {
                         IsFirstLetterCaps = false;
-                        IsLessThan20 = true;
+                        ForceLowerCase = true;
                     }
                 }
 
@@ -495,7 +495,7 @@ namespace GameStateManagement
                     }
                     else
                     {
-                        g_Camera2D.RenderText(IsLessThan20 ? Lines[i].ToLower(CultureInfo.InvariantCulture) : Lines[i], new Vector2(-408, -200 + (i * (OptionsScreen.GET.CurrentFontSize * 75f * 0.7f))), new Vector2(OptionsScreen.GET.CurrentFontSize), Color.White);
+                        g_Camera2D.RenderText(ForceLowerCase ? Lines[i].ToLower(CultureInfo.InvariantCulture) : Lines[i], new Vector2(-408, -200 + (i * (OptionsScreen.GET.CurrentFontSize * 75f * 0.7f))), new Vector2(OptionsScreen.GET.CurrentFontSize), Color.White);
                     }
                 }
                 else
@@ -521,7 +521,7 @@ namespace GameStateManagement
                     }
                     else
                     {
-                        g_Camera2D.RenderText(IsLessThan20 ? new string(newLine.ToArray()).ToLower(CultureInfo.InvariantCulture) : new string(newLine.ToArray()), new Vector2(-408, -200 + (i * (OptionsScreen.GET.CurrentFontSize * 75f * 0.7f))), new Vector2(OptionsScreen.GET.CurrentFontSize), Color.White);
+                        g_Camera2D.RenderText(ForceLowerCase ? new string(newLine.ToArray()).ToLower(CultureInfo.InvariantCulture) : new string(newLine.ToArray()), new Vector2(-408, -200 + (i * (OptionsScreen.GET.CurrentFontSize * 75f * 0.7f))), new Vector2(OptionsScreen.GET.CurrentFontSize), Color.White);
                     }
                 }
             }

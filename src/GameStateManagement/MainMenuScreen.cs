@@ -72,7 +72,7 @@ namespace GameStateManagement
         // The position of the bubbles
         readonly List<Vector2> BubblePos = new List<Vector2>();
         // The velocity of the bubbles
-        readonly List<Vector2> BubbleOffset = new List<Vector2>();
+        readonly List<Vector2> BubbleVelocity = new List<Vector2>();
         readonly List<float> BubbleSize = new List<float>();
 
 
@@ -81,7 +81,7 @@ namespace GameStateManagement
         private float oldrotateValue = 0;
 
         // The offset of the menu texts
-        private static readonly Vector2 MMIO = new Vector2(-144, 50);
+        private static readonly Vector2 MenuTextOffset = new Vector2(-144, 50);
         #endregion
         #region Initialization
         public MainMenuScreen() : base("")
@@ -139,7 +139,7 @@ namespace GameStateManagement
             // Create bubbles
             for (int i = 0; i < 25; i++)
             {
-                this.BubbleOffset.Add(PeldezaMath.RandomVector(3, -3));
+                this.BubbleVelocity.Add(PeldezaMath.RandomVector(3, -3));
                 this.BubblePos.Add(PeldezaMath.RandomVector(360, -360));
                 this.BubbleSize.Add(1);
             }
@@ -347,12 +347,12 @@ namespace GameStateManagement
 
             Vector2 MenuTitleCenter = g_ContentLoader.GET.GameFont.MeasureString(menuTitle) / 2;
             Color titleColor = new Color(192, 192, 192, this.TransitionAlpha);
-            Color CenterColor = new Color(0, 0, 0, this.TransitionAlpha);
+            Color titleShadowColor = new Color(0, 0, 0, this.TransitionAlpha);
 
 
             float MenuTitleScale = 1f;
             // We start at the first one
-            Vector2 position = new Vector2(720, 100) + MMIO;
+            Vector2 position = new Vector2(720, 100) + MenuTextOffset;
 
             double time = in_GameTime.TotalGameTime.TotalSeconds;
 
@@ -380,8 +380,8 @@ namespace GameStateManagement
             RenderMenuTilesAndFireParticles(in_GameTime, position, transitionOffset, titleColor, time);
 
             MenuTitleDrawPosition.Y -= transitionOffset * 100;
-            g_Camera2D.SpriteBatch.DrawString(g_ContentLoader.GET.GameFont, menuTitle, MenuTitleDrawPosition + new Vector2(5, 5) + MMIO, CenterColor, 0, MenuTitleCenter, MenuTitleScale, SpriteEffects.None, 0);
-            g_Camera2D.SpriteBatch.DrawString(g_ContentLoader.GET.GameFont, menuTitle, MenuTitleDrawPosition + MMIO, titleColor, 0, MenuTitleCenter, MenuTitleScale, SpriteEffects.None, 0);
+            g_Camera2D.SpriteBatch.DrawString(g_ContentLoader.GET.GameFont, menuTitle, MenuTitleDrawPosition + new Vector2(5, 5) + MenuTextOffset, titleShadowColor, 0, MenuTitleCenter, MenuTitleScale, SpriteEffects.None, 0);
+            g_Camera2D.SpriteBatch.DrawString(g_ContentLoader.GET.GameFont, menuTitle, MenuTitleDrawPosition + MenuTextOffset, titleColor, 0, MenuTitleCenter, MenuTitleScale, SpriteEffects.None, 0);
 
 
 
@@ -500,7 +500,7 @@ namespace GameStateManagement
 
 
                     // Draw the secondary box for the buttons
-                    g_Camera2D.SpriteBatch.Draw(this.MainTextBack, position + new Vector2(134, 3) + MMIO, null, titleColor, 0f, new Vector2(512, 128), 0.3f, SpriteEffects.None, 0);
+                    g_Camera2D.SpriteBatch.Draw(this.MainTextBack, position + new Vector2(134, 3) + MenuTextOffset, null, titleColor, 0f, new Vector2(512, 128), 0.3f, SpriteEffects.None, 0);
 
 
 
@@ -523,7 +523,7 @@ namespace GameStateManagement
                                 g_ParticleEmitters.GET.FireJet[2].ReleaseImpulse.X = 300;
                                 g_ParticleEmitters.GET.FireJet[3].ReleaseImpulse.X = 300;
                                 g_ParticleEmitters.GET.FireJet[4].ReleaseImpulse.X = 200;
-                                g_ParticleEmitters.GET.FireJet.Trigger(position + new Vector2(435, 2) + MMIO);
+                                g_ParticleEmitters.GET.FireJet.Trigger(position + new Vector2(435, 2) + MenuTextOffset);
                             }
                             else if (rotateValue < oldrotateValue)
                             {
@@ -532,7 +532,7 @@ namespace GameStateManagement
                                 g_ParticleEmitters.GET.FireJet[2].ReleaseImpulse.X = -300;
                                 g_ParticleEmitters.GET.FireJet[3].ReleaseImpulse.X = -300;
                                 g_ParticleEmitters.GET.FireJet[4].ReleaseImpulse.X = -200;
-                                g_ParticleEmitters.GET.FireJet.Trigger(position + new Vector2(-15, 2) + MMIO);
+                                g_ParticleEmitters.GET.FireJet.Trigger(position + new Vector2(-15, 2) + MenuTextOffset);
                             }
                         }
 
@@ -540,17 +540,17 @@ namespace GameStateManagement
                         // latest angle.
                         oldrotateValue = rotateValue;
 
-                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(20, 0) + MMIO, null, titleColor, rotateValue, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
-                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(402, 0) + MMIO, null, titleColor, rotateValue, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
+                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(20, 0) + MenuTextOffset, null, titleColor, rotateValue, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
+                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(402, 0) + MenuTextOffset, null, titleColor, rotateValue, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
                     }
                     else
                     {
-                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(20, 0) + MMIO, null, titleColor, 0, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
-                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(402, 0) + MMIO, null, titleColor, 0, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
+                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(20, 0) + MenuTextOffset, null, titleColor, 0, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
+                        g_Camera2D.SpriteBatch.Draw(Gear, position + new Vector2(402, 0) + MenuTextOffset, null, titleColor, 0, new Vector2(32, 32), 0.4f, SpriteEffects.None, 0);
                     }
 
                     // Render the menu tile over the jet`
-                    menuEntry.DrawMainMenu(this, position + new Vector2(211, 0) + MMIO, isSelected, in_GameTime);
+                    menuEntry.DrawMainMenu(this, position + new Vector2(211, 0) + MenuTextOffset, isSelected, in_GameTime);
 
 
                     // Move down for the next one
@@ -592,22 +592,22 @@ namespace GameStateManagement
             // Checkes it's within the bounds
             if (BubblePos[i].X < -XMax)
             {
-                BubbleOffset[i] = new Vector2(-BubbleOffset[i].X, BubbleOffset[i].Y);
+                BubbleVelocity[i] = new Vector2(-BubbleVelocity[i].X, BubbleVelocity[i].Y);
                 BubblePos[i] = new Vector2(-XMax, BubblePos[i].Y);
             }
             else if (BubblePos[i].X > XMax)
             {
-                BubbleOffset[i] = new Vector2(-BubbleOffset[i].X, BubbleOffset[i].Y);
+                BubbleVelocity[i] = new Vector2(-BubbleVelocity[i].X, BubbleVelocity[i].Y);
                 BubblePos[i] = new Vector2(XMax, BubblePos[i].Y);
             }
             if (BubblePos[i].Y < -YMax)
             {
-                BubbleOffset[i] = new Vector2(BubbleOffset[i].X, -BubbleOffset[i].Y);
+                BubbleVelocity[i] = new Vector2(BubbleVelocity[i].X, -BubbleVelocity[i].Y);
                 BubblePos[i] = new Vector2(BubblePos[i].X, -YMax);
             }
             else if (BubblePos[i].Y > YMax)
             {
-                BubbleOffset[i] = new Vector2(BubbleOffset[i].X, -BubbleOffset[i].Y);
+                BubbleVelocity[i] = new Vector2(BubbleVelocity[i].X, -BubbleVelocity[i].Y);
                 BubblePos[i] = new Vector2(BubblePos[i].X, YMax);
             }
         }

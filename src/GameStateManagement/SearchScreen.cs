@@ -293,7 +293,7 @@ namespace GameStateManagement
 
             // This adds a fade to black on top of the alpha while the screen is transitioning.
             if (TransitionPosition > 0)
-                ScreenManager.FadeBackBufferToBlack((int)255 - TransitionAlpha);
+                ScreenManager.FadeBackBufferToBlack(255 - TransitionAlpha);
         }
 
         #endregion
