@@ -127,8 +127,7 @@ namespace NORTALOR
 
             for (int i = 0; i < 20; i++)
             {
-                float Seconds = 0.08f * i;
-                Timer.CreateTimer(Seconds, () => { ChangeMusicVolume(CurrentMusicVolume -= 5); });
+                Timer.CreateTimer(0.08f * i, () => { ChangeMusicVolume(CurrentMusicVolume -= 5); });
             }
 
         }

@@ -36,7 +36,7 @@ namespace System
         /// <returns></returns>
         public static Rectangle ToRectangle(this Viewport vp)
         {
-            return new Rectangle((int)vp.X, (int)vp.Y, vp.Width, vp.Height);
+            return new Rectangle(vp.X, vp.Y, vp.Width, vp.Height);
         }
 
         /// <summary>

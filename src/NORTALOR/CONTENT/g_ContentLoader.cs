@@ -86,18 +86,17 @@ namespace NORTALOR.CONTENT {
             var TestString = "iiiiiiaaaaaaeeeeeeiiioooooouuuuujklghijklmnopqrstuvwxyzabcdefghijklmnopqrstuvwabcdefghijklmnopqrstss123-      ,'......";
             for (var A = 0; A < GameFonts.Count; A++)
             {
-                var tV = GameFonts[A].MeasureString(TestString);
+                var fontSize = GameFonts[A].MeasureString(TestString);
 
-                tV.Y = tV.Y * 15;
+                fontSize.Y = fontSize.Y * 15;
 
-                var ActualFontSize = GameFonts[0].MeasureString(TestString);
+                var baseFontSize = GameFonts[0].MeasureString(TestString);
                     
-                ActualFontSize.Y = ActualFontSize.Y * 15;
+                baseFontSize.Y = baseFontSize.Y * 15;
                 // Component-wise ratio of font 0's size to this font's size, so entry 0 is always
                 // (1,1). A font twice as wide as font 0 gives X = 0.5. The *15 on both Y values
                 // cancels out here.
-                var FontRatioSize = ActualFontSize/tV;
-                GameFontSizes.Add(FontRatioSize);
+                GameFontSizes.Add(baseFontSize / fontSize);
             }
 
             WhiteDot = GeneralContent.Load<Texture2D>("Common//WhiteDot");

@@ -185,8 +185,8 @@ namespace NORTALOR.RENDERING_2D
         {
             // Screen size is fixed here and is not read from the viewport, while the transform
             // uses the real viewport size.
-            ScreenWidth = (float)1280;
-            ScreenHeight = (float)720;
+            ScreenWidth = 1280;
+            ScreenHeight = 720;
 
             ScreenWidthDiv2 = ScreenWidth / 2;
             ScreenHeightDiv2 = ScreenHeight / 2;
@@ -206,7 +206,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position,
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -223,7 +223,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(2, 0),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -235,7 +235,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(1, 0),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -247,7 +247,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(0, 0),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -259,7 +259,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(-1, 0),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -271,7 +271,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(-2, 0),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -283,7 +283,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(0, 2),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -295,7 +295,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(0, 1),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -306,7 +306,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(0, -1),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -318,7 +318,7 @@ namespace NORTALOR.RENDERING_2D
             SpriteBatch.Draw(
                 g_ContentLoader.GET.WhiteDot,
                 Position + new Vector2(0, -2),
-                (Rectangle?)null,
+                null,
                 Col,
                 0.0f,
                 new Vector2(g_ContentLoader.GET.WhiteDot.Width / 2f, g_ContentLoader.GET.WhiteDot.Height / 2f),
@@ -510,7 +510,7 @@ namespace NORTALOR.RENDERING_2D
             // segment is closed back to vecend at 0 degrees.
             for (int i = 1; i <= 360; i += steps)
             {
-                angle = MathHelper.ToRadians((float)i);
+                angle = MathHelper.ToRadians(i);
                 vec1.X = in_Pos.X + (float)Math.Sin(angle) * in_Radius;
                 vec1.Y = in_Pos.Y + (float)Math.Cos(angle) * in_Radius;
 
@@ -527,14 +527,12 @@ namespace NORTALOR.RENDERING_2D
 
         public static void RenderText(string in_Text, Vector2 in_Position, Vector2 in_Scale)
         {
-            Vector2 vec = Vector2.One;
-            RenderText(in_Text, in_Position, vec * in_Scale, 0f, Color.White, Color.Black, SpriteEffects.None, 1.0f);
+            RenderText(in_Text, in_Position, in_Scale, 0f, Color.White, Color.Black, SpriteEffects.None, 1.0f);
         }
 
         public static void RenderText(string in_Text, Vector2 in_Position, Vector2 in_Scale, Color in_Color)
         {
-            Vector2 vec = Vector2.One;
-            RenderText(in_Text, in_Position, vec * in_Scale, 0f, in_Color, Color.Black, SpriteEffects.None, 1.0f);
+            RenderText(in_Text, in_Position, in_Scale, 0f, in_Color, Color.Black, SpriteEffects.None, 1.0f);
         }
 
         public static void RenderTextFirstLetterCaps(string in_Text, Vector2 in_Position, Vector2 in_Scale, Color in_Color)
@@ -544,10 +542,7 @@ namespace NORTALOR.RENDERING_2D
                 return;
             }
 
-            string fLetter = GetFirstLetterCaps(in_Text);
-
-            Vector2 vec = Vector2.One;
-            RenderText(fLetter, in_Position, vec * in_Scale, 0f, in_Color, Color.Black, SpriteEffects.None, 1.0f);
+            RenderText(GetFirstLetterCaps(in_Text), in_Position, in_Scale, 0f, in_Color, Color.Black, SpriteEffects.None, 1.0f);
         }
 
         public static string GetFirstLetterCaps(string in_Text)
@@ -556,16 +551,14 @@ namespace NORTALOR.RENDERING_2D
             // character: "hELLO" becomes "Hello". An empty string would throw here, which is why
             // RenderTextFirstLetterCaps checks first.
             string newText = in_Text.ToLower(CultureInfo.InvariantCulture);
-            char[] ChangeTemp = new char[newText.Length];
-            ChangeTemp = newText.ToCharArray();
+            char[] lowerChars = newText.ToCharArray();
 
             newText = in_Text.ToUpper(CultureInfo.InvariantCulture);
-            char[] CapTemp = new char[newText.Length];
-            CapTemp = newText.ToCharArray();
+            char[] upperChars = newText.ToCharArray();
 
-            ChangeTemp[0] = CapTemp[0];
+            lowerChars[0] = upperChars[0];
 
-            return new string(ChangeTemp);
+            return new string(lowerChars);
         }
 
         public static void RenderTextCentered(string in_Text, Vector2 in_Position, Vector2 in_Scale, Color in_Color)
