@@ -76,9 +76,9 @@ namespace NORTALOR.CONTROLLERS
         /// </summary>
         public void Startup() 
         {
-            MouseStates = new History<MouseState>(30);
-            GamePadStates = new History<GamePadState>(30);
-            KeyboardStates = new History<KeyboardState>(30);
+            MouseStates = new History<MouseState>(g_Constants.MaxMouseStates);
+            GamePadStates = new History<GamePadState>(g_Constants.MaxGamepadStates);
+            KeyboardStates = new History<KeyboardState>(g_Constants.MaxKeyboardStates);
             MousePositionOnScreen = new Vector2(0, 0);
             // Three blank pad states are seeded so entries 0 and 1 already exist. Update reads
             // GamePadStates[1] while building the mouse state, and every pad query reads [0] and

@@ -159,7 +159,7 @@ namespace NORTALOR.RENDERING_3D
                         Rotation.Y = -MathHelper.PiOver2 + 0.01f;
                     }
 
-                    Quaternion lookAt = Quaternion.CreateFromYawPitchRoll(Rotation.X, Rotation.Y, Rotation.Z);
+                    Quaternion orientation = Quaternion.CreateFromYawPitchRoll(Rotation.X, Rotation.Y, Rotation.Z);
 
                     if (g_Controller.GET.IsKeyHeld(Keys.LeftShift) || g_Controller.GET.IsKeyHeld(Keys.RightShift))
                     {
@@ -168,32 +168,32 @@ namespace NORTALOR.RENDERING_3D
                         moveScale *= 2;
                     }
 
-                    Vector3 upDown = Vector3.Zero;
+                    Vector3 moveOffset = Vector3.Zero;
 
                     if (g_Controller.GET.IsKeyHeld(Keys.W) || g_Controller.GET.IsKeyHeld(Keys.Up))
                     {
                         // Each movement key adds 2 × moveScale on its axis, or 4 × moveScale with
                         // Shift held.
-                        upDown.Z += 2 * moveScale;
+                        moveOffset.Z += 2 * moveScale;
                     }
                     if (g_Controller.GET.IsKeyHeld(Keys.S) || g_Controller.GET.IsKeyHeld(Keys.Down))
                     {
-                        upDown.Z -= 2 * moveScale;
+                        moveOffset.Z -= 2 * moveScale;
                     }
                     if (g_Controller.GET.IsKeyHeld(Keys.A) || g_Controller.GET.IsKeyHeld(Keys.Left))
                     {
-                        upDown.X += 2 * moveScale;
+                        moveOffset.X += 2 * moveScale;
                     }
                     if (g_Controller.GET.IsKeyHeld(Keys.D) || g_Controller.GET.IsKeyHeld(Keys.Right))
                     {
-                        upDown.X -= 2 * moveScale;
+                        moveOffset.X -= 2 * moveScale;
                     }
                     // Height comes from the right trigger minus the left trigger, so holding both
                     // cancels out.
-                    upDown += new Vector3(g_Controller.GET.LeftThumbStickReverseX(moveScale).X, moveScale * (g_Controller.RTS() - g_Controller.LTS()), g_Controller.GET.LeftThumbStick(moveScale).Y);
+                    moveOffset += new Vector3(g_Controller.GET.LeftThumbStickReverseX(moveScale).X, moveScale * (g_Controller.RTS() - g_Controller.LTS()), g_Controller.GET.LeftThumbStick(moveScale).Y);
                     // The offset is in camera space and rotated by the full orientation, pitch
                     // included, so forward movement climbs or dives with the view.
-                    Position += Vector3.Transform(upDown, lookAt);
+                    Position += Vector3.Transform(moveOffset, orientation);
 
                     // The mouse cursor is shown only while the controlling player's gamepad is
                     // connected.
